@@ -76,10 +76,9 @@ namespace UnityEngine
         // The contact physics would report: OnTriggerEnter on each side with the other's collider.
         public static void Contact(GameObject a, GameObject b)
         {
-            foreach (MonoBehaviour behaviour in a.components.OfType<MonoBehaviour>().ToArray())
-                Call(behaviour, "OnTriggerEnter", b.collider);
-            foreach (MonoBehaviour behaviour in b.components.OfType<MonoBehaviour>().ToArray())
-                Call(behaviour, "OnTriggerEnter", a.collider);
+            foreach ((GameObject self, GameObject other) in new[] { (a, b), (b, a) })
+                foreach (MonoBehaviour behaviour in self.components.OfType<MonoBehaviour>().ToArray())
+                    Call(behaviour, "OnTriggerEnter", other.collider);
         }
 
         public static void Run(float seconds)

@@ -4,7 +4,7 @@ using Xunit;
 
 public class GameplayTests
 {
-    static GameObject[] Shown(string name)
+    static GameObject[] AllNamed(string name)
     {
         return Engine.Shown().Where(o => o.name == name).ToArray();
     }
@@ -13,30 +13,30 @@ public class GameplayTests
     public void EnemyNumberEnemiesSpawnAtTheFirstPointsAndTheSpawnerAddsMore()
     {
         Game.Level("lionButton", "threeButton", "LevelLion", 2);
-        GameObject[] lions = Shown("LION(Clone)");
+        GameObject[] lions = AllNamed("LION(Clone)");
         Assert.Equal(2, lions.Length);
         Assert.Equal(GameObject.Find("SpwanPoint1").transform.position.x, lions[1].transform.position.x);
         Assert.Equal("EnemiesTotal=2", GameObject.Find("EnemiesLabel").GetComponent<UILabel>().text);
 
         Game.Do("wait 1");
-        Assert.Equal(3, Shown("LION(Clone)").Length);
+        Assert.Equal(3, AllNamed("LION(Clone)").Length);
         Game.Do("wait 50");
-        Assert.Equal(4, Shown("LION(Clone)").Length);
+        Assert.Equal(4, AllNamed("LION(Clone)").Length);
     }
 
     [Fact]
     public void SpawnCountFollowsEnemyNumberFromOneToFiveOnly()
     {
         Game.Level("wolfButton", "sixButton", "LevelWolf", 5);
-        Assert.Equal(5, Shown("WOLF(Clone)").Length);
+        Assert.Equal(5, AllNamed("WOLF(Clone)").Length);
         Game.Level("boreButton", "oneButton", "LevelBoar");
-        Assert.Single(Shown("BOAR(Clone)"));
+        Assert.Single(AllNamed("BOAR(Clone)"));
 
         Game.Start();
         Game.Do("click playButton", "wait 0.1", "click lionButton", "wait 0.1", "click oneButton");
         PlayerPrefs.SetInt("EnemyNumber", 6);
         Game.Do("wait 0.2");
-        Assert.Empty(Shown("LION(Clone)"));
+        Assert.Empty(AllNamed("LION(Clone)"));
     }
 
     [Fact]
