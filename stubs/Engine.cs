@@ -120,16 +120,15 @@ namespace UnityEngine
             {
                 if (t.owner.destroyed)
                     timed.Remove(t);
-                else if (t.at <= now && t.routine != null)
-                {
-                    if (!Advance(t))
-                        timed.Remove(t);
-                }
-                else if (t.at <= now)
+                else if (t.at > now)
+                    continue;
+                else if (t.routine == null)
                 {
                     t.at += t.rate;
                     Call(t.owner, t.method);
                 }
+                else if (!Advance(t))
+                    timed.Remove(t);
             }
             RemoveDead();
             if (pending < 0 && async != null)

@@ -22,13 +22,20 @@ static class Game
         });
     }
 
-    // From a fresh start into gameplay: the animal's button, then the level's.
-    public static void Level(string animalButton, string levelButton, string progressKey = "LevelLion", int progress = 0)
+    // From a fresh start to level selection, with the animal's progress saved.
+    public static void LevelSelection(string animalButton, string progressKey = "LevelLion", int progress = 0)
     {
         Start();
         PlayerPrefs.SetInt(progressKey, progress);
+        Do("click playButton", "wait 0.1", "click " + animalButton, "wait 0.1");
+    }
+
+    // From a fresh start past the first launch into gameplay: the animal's button, then the level's.
+    public static void Level(string animalButton, string levelButton, string progressKey = "LevelLion", int progress = 0)
+    {
+        LevelSelection(animalButton, progressKey, progress);
         PlayerPrefs.SetInt("Startup", 2);
-        Do("click playButton", "wait 0.1", "click " + animalButton, "wait 0.1", "click " + levelButton, "wait 0.2");
+        Do("click " + levelButton, "wait 0.2");
         Assert.Equal(4, Application.loadedLevel);
     }
 

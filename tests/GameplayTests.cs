@@ -32,8 +32,8 @@ public class GameplayTests
         Game.Level("boreButton", "oneButton", "LevelBoar");
         Assert.Single(AllNamed("BOAR(Clone)"));
 
-        Game.Start();
-        Game.Do("click playButton", "wait 0.1", "click lionButton", "wait 0.1", "click oneButton");
+        Game.LevelSelection("lionButton");
+        Game.Do("click oneButton");
         PlayerPrefs.SetInt("EnemyNumber", 6);
         Game.Do("wait 0.2");
         Assert.Empty(AllNamed("LION(Clone)"));
@@ -226,10 +226,9 @@ public class GameplayTests
     [Fact]
     public void FirstLaunchSetsEveryProgressToZeroOnce()
     {
-        Game.Start();
-        PlayerPrefs.SetInt("LevelLion", 5);
+        Game.LevelSelection("lionButton", "LevelLion", 5);
         PlayerPrefs.SetInt("LevelWolf", 5);
-        Game.Do("click playButton", "wait 0.1", "click lionButton", "wait 0.1", "click oneButton", "wait 0.2");
+        Game.Do("click oneButton", "wait 0.2");
         Assert.Equal(2, PlayerPrefs.GetInt("Startup"));
         Assert.Equal(0, PlayerPrefs.GetInt("LevelLion") + PlayerPrefs.GetInt("LevelWolf"));
 

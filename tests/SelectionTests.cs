@@ -5,19 +5,12 @@ using Xunit;
 
 public class SelectionTests
 {
-    static void LevelSelection(string animalButton, string progressKey, int progress)
-    {
-        Game.Start();
-        PlayerPrefs.SetInt(progressKey, progress);
-        Game.Do("click playButton", "wait 0.1", "click " + animalButton, "wait 0.1");
-    }
-
     [Fact]
     public void EachAnimalSavesItsNameAndHomeGoesThroughLoadingToTheMainMenu()
     {
         foreach (var (button, name) in new[] { ("lionButton", "Lion"), ("boreButton", "Bore"), ("stageButton", "Stage"), ("rihnoButton", "Rihno"), ("wolfButton", "Wolf") })
         {
-            LevelSelection(button, "LevelLion", 0);
+            Game.LevelSelection(button);
             Assert.Equal(2, Application.loadedLevel);
             Assert.Equal(name, PlayerPrefs.GetString("EnemyName"));
         }
@@ -34,7 +27,7 @@ public class SelectionTests
     [Fact]
     public void AnOpenLevelSavesItsNumbersAndLoadsGameplay()
     {
-        LevelSelection("lionButton", "LevelLion", 3);
+        Game.LevelSelection("lionButton", "LevelLion", 3);
         Assert.False(Game.Shown("Lock1") || Game.Shown("Lock2") || Game.Shown("Lock3"));
         Assert.True(Game.Shown("Lock4"));
 
@@ -49,7 +42,7 @@ public class SelectionTests
     [Fact]
     public void ALockedLevelDoesNothingAndHomeOpensAnimalSelection()
     {
-        LevelSelection("lionButton", "LevelLion", 3);
+        Game.LevelSelection("lionButton", "LevelLion", 3);
         Game.Do("click fiveButton", "wait 0.1");
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(0, PlayerPrefs.GetInt("LevelNumber"));
@@ -61,7 +54,7 @@ public class SelectionTests
     [Fact]
     public void ProgressOfNineOrMoreOpensEveryLevel()
     {
-        LevelSelection("rihnoButton", "LevelRihno", 12);
+        Game.LevelSelection("rihnoButton", "LevelRihno", 12);
         Assert.DoesNotContain(Enumerable.Range(1, 9), i => Game.Shown("Lock" + i));
         Game.Do("click tenButton", "wait 0.02");
         Assert.Equal(10, PlayerPrefs.GetInt("LevelNumber"));
@@ -70,7 +63,7 @@ public class SelectionTests
     [Fact]
     public void LocksFollowTheChosenAnimalOnly()
     {
-        LevelSelection("lionButton", "LevelLion", 5);
+        Game.LevelSelection("lionButton", "LevelLion", 5);
         Assert.True(!Game.Shown("Lock5") && Game.Shown("Lock6"));
 
         Game.Do("click homeButton", "wait 0.1", "click wolfButton", "wait 0.1");
@@ -81,7 +74,7 @@ public class SelectionTests
     [Fact]
     public void LoadingSliderFollowsTheLoadIntoGameplay()
     {
-        LevelSelection("lionButton", "LevelLion", 0);
+        Game.LevelSelection("lionButton");
         Game.Do("click oneButton", "wait 0.02");
         UISlider slider = GameObject.Find("Slider").GetComponent<UISlider>();
         List<float> seen = new List<float>();
