@@ -104,7 +104,8 @@ public class GamePlayGUI : MonoBehaviour
 
         // LevelSucceed is a one-shot flag set elsewhere. It is reset to 0 at the end of this
         // block, so the level-up menu is handled only once. Time scale 0 freezes play behind the
-        // menu.
+        // menu. While a menu has time stopped, the else branch leaves the controller and the pause
+        // button as that menu set them.
         if (PlayerPrefs.GetInt("LevelSucceed") == 1)
         {
             Shield._Escape = false;
@@ -119,7 +120,7 @@ public class GamePlayGUI : MonoBehaviour
             PlayerPrefs.SetInt("LevelSucceed", 0);
 
         }
-        else if (PlayerPrefs.GetInt("LevelSucceed") == 0)
+        else if (PlayerPrefs.GetInt("LevelSucceed") == 0 && Time.timeScale > 0)
         {
 
             PauseButton.GetComponent<BoxCollider>().enabled = true;

@@ -22,10 +22,11 @@ public class MainGUI : MonoBehaviour {
 				{musicoffButton.SetActive(true);}
 			
 		  // If the listener is off or the stored value is "off", the menu shows the sound-off
-		  // button while the stored value is written back as "on".
+		  // button, keeps "off" stored and mutes the listener volume.
 		  if(mCamera.GetComponent<AudioListener>().enabled==false || PlayerPrefs.GetString("sound")=="off")
 		    {
-				PlayerPrefs.SetString("sound","on");
+				PlayerPrefs.SetString("sound","off");
+				AudioListener.volume=0;
 			soundOffButton.SetActive(true);
 			soundOnBtton.SetActive(false);     
 		    }

@@ -43,7 +43,7 @@ public class StagEnemy : MonoBehaviour {
 				timethink=Random.Range(500,50);
 				// Each new target starts another timer coroutine; the argument is ignored and each
 				// waits 15 seconds.
-				StartCoroutine(Delay(20));
+				StartCoroutine("Delay",20f);
 				if(_EnemyHealth._Isdead)
 					{
 						StopCoroutine("Delay");
@@ -81,6 +81,7 @@ public class StagEnemy : MonoBehaviour {
 			   				
             		
                 	Shield.Stag_enemy=false;
+			   	StopCoroutine("Delay");
 			   	Debug.Log(Shield.Stag_enemy);
 					Anim.Play("death");
 					Destroy (gameObject,2.3f);

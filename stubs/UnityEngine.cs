@@ -4,6 +4,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -204,10 +205,19 @@ namespace UnityEngine
                 Engine.timed.Add(coroutine);
         }
 
-        // The engine stops by name only coroutines started by name; the scripts start theirs from
-        // an IEnumerator, so there is none to stop.
+        // Started by name, a coroutine can be stopped by that name.
+        public void StartCoroutine(string methodName, object value)
+        {
+            IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new[] { value });
+            Engine.Timed coroutine = new Engine.Timed { owner = this, routine = routine, method = methodName };
+            if (Engine.Advance(coroutine))
+                Engine.timed.Add(coroutine);
+        }
+
+        // The engine stops by name only coroutines started by name.
         public void StopCoroutine(string methodName)
         {
+            Engine.timed.RemoveAll(t => t.owner == this && t.routine != null && t.method == methodName);
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)

@@ -114,6 +114,11 @@ public class GameplayTests
         Assert.False(Game.Shown("STAG(Clone)"));
         Assert.Equal(0, PlayerPrefs.GetInt("LevelFailed"));
         Assert.False(Game.Shown("LevelFailed"));
+
+        // Killed late in its flight, the stag's 15 s timer is due before it is removed.
+        Game.Level("stageButton", "oneButton", "LevelStag");
+        Game.Do("hit Bullet Shield", "wait 13", "hit Bullet STAG(Clone)", "wait 5");
+        Assert.Equal(0, PlayerPrefs.GetInt("LevelFailed"));
     }
 
     [Fact]
@@ -142,6 +147,7 @@ public class GameplayTests
         Assert.False(Game.Shown("LevelFailed"));
         Game.Do("wait 0.6");
         Assert.True(Game.Shown("LevelFailed"));
+        Assert.Contains("PauseButton takes no clicks", Game.Do("wait 0.1", "click PauseButton"));
     }
 
     [Fact]

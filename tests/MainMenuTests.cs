@@ -39,8 +39,12 @@ public class MainMenuTests
         Assert.Equal(0, AudioListener.volume);
         Assert.Equal("off", PlayerPrefs.GetString("sound"));
 
+        // As on a later launch, the volume is back at 1 when the menu opens with sound saved off.
+        AudioListener.volume = 1;
         Game.Do("click playButton", "wait 0.1", "click HomeButton", "wait 0.3");
         Assert.True(Game.Shown("soundOffButton") && !Game.Shown("soundOnBtton"));
+        Assert.Equal("off", PlayerPrefs.GetString("sound"));
+        Assert.Equal(0, AudioListener.volume);
         Game.Do("click soundOffButton");
         Assert.True(GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled);
         Assert.Equal(1, AudioListener.volume);
