@@ -200,16 +200,18 @@ namespace UnityEngine
         // Runs to the first yield now, then on in later frames, as the engine does.
         public void StartCoroutine(IEnumerator routine)
         {
-            Engine.Timed coroutine = new Engine.Timed { owner = this, routine = routine };
-            if (Engine.Advance(coroutine))
-                Engine.timed.Add(coroutine);
+            Begin(new Engine.Timed { owner = this, routine = routine });
         }
 
         // Started by name, a coroutine can be stopped by that name.
         public void StartCoroutine(string methodName, object value)
         {
             IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new[] { value });
-            Engine.Timed coroutine = new Engine.Timed { owner = this, routine = routine, method = methodName };
+            Begin(new Engine.Timed { owner = this, routine = routine, method = methodName });
+        }
+
+        static void Begin(Engine.Timed coroutine)
+        {
             if (Engine.Advance(coroutine))
                 Engine.timed.Add(coroutine);
         }
