@@ -39,7 +39,7 @@ public class StagEnemy : MonoBehaviour {
 			{
 				// Target x is 20 to 39 and z is 24 to 34, since the int overload of Random.Range
 				// excludes the maximum.
-				targetPosition=new Vector3((float)Random.Range(20,40),0,(float)Random.Range(24,35));
+				targetPosition=new Vector3(Random.Range(20,40),0,Random.Range(24,35));
 				timethink=Random.Range(500,50);
 				// Each new target starts another timer coroutine; the argument is ignored and each
 				// waits 15 seconds.
